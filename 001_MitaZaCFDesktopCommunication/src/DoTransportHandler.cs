@@ -1,0 +1,7 @@
+namespace MitaZaCF.Desktop.Communication
+{
+	/// <summary>
+	/// Standard handler.  No params
+	/// </summary>
+	public delegate void DoTransportHandler();
+}
