@@ -1,0 +1,13 @@
+namespace MitaZaCF.MTConnect
+{
+	/// <summary>
+	/// An Event data item
+	/// </summary>
+	public interface IEvent
+	{
+		/// <summary>
+		/// The event's type
+		/// </summary>
+		string Type { get; }
+	}
+}
