@@ -6,7 +6,6 @@ using System.Xml;
 
 using MitaZaCF.Web.Hosting;
 using MitaZaCF.Web.UI;
-using MitaZaCF.Web.UI.HtmlControls;
 using System.Diagnostics;
 using App.Http;
 

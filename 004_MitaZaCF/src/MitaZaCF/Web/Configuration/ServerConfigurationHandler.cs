@@ -26,7 +26,6 @@ namespace MitaZaCF.Web.Configuration
         public object Create(object parent, object configContext, System.Xml.XmlNode section)
         {
             bool backupLogDays = false;
-            string licenseKey = "";
 
             // Built up attribute by attribute; any setting not present in the section keeps
             // whatever default ServerConfig gives it.
@@ -121,9 +120,7 @@ namespace MitaZaCF.Web.Configuration
                             oResult.UseSsl = Boolean.Parse(attribute.Value);
                             break;
                         case "ssllicensekey":
-                            // This assigns the local licenseKey, which is still the empty string
-                            // at this point, not the attribute's value.
-                            oResult.SSLLicenseKey = licenseKey;
+                            oResult.SSLLicenseKey = attribute.Value;
                             break;
                         case "errorfolder":
                             oResult.CustomErrorFolder = attribute.Value;

@@ -27,8 +27,8 @@ namespace MitaZaCF.Web.UI.WebControls
             
         /// <summary>
         /// Writes one label element: the class attribute only when a class parameter is set, then
-        /// Content if it is non-empty, otherwise the Text parameter, otherwise nothing, so an empty
-        /// element is still closed.
+        /// Content if it is non-empty, otherwise Text when set in code, otherwise the Text parameter,
+        /// otherwise nothing, so an empty element is still closed.
         /// </summary>
         protected internal override void Render(XmlWriter writer)
         {
@@ -43,9 +43,9 @@ namespace MitaZaCF.Web.UI.WebControls
             {
                 writer.WriteValue(Content);
             }
-            else if (Parameters.Contains("Text"))
+            else if (text != null || Parameters.Contains("Text"))
             {
-                writer.WriteValue(Parameters["Text"].ToString());
+                writer.WriteValue(text ?? Parameters["Text"].ToString());
             }
 
             writer.WriteEndElement();
