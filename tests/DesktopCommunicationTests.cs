@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using MitaZaCF.Desktop.Communication;
 using Xunit;
@@ -60,6 +62,19 @@ namespace MitaZaCF.Tests
 			Assert.False(ITreeDevTools.DesktopToDevice(local, @"\a.txt", false));
 			Assert.Equal("desktop", File.ReadAllText(local));
 			Assert.Equal("device", File.ReadAllText(file));
+		}
+
+		// A copy that throws still ends the transfer window's thread, which would otherwise keep
+		// its dialog open.
+		[Fact]
+		public void FailedCopiesCloseTheTransferWindow()
+		{
+			Put("a.txt", "device");
+			File.WriteAllText(local, "desktop");
+			Assert.Throws<DirectoryNotFoundException>(() => ITreeDevTools.DeviceToDesktop(@"\a.txt", dev + "-none/a.txt", true));
+			Assert.Throws<RAPIException>(() => ITreeDevTools.DesktopToDevice(local, @"\none\a.txt", true));
+			Thread.Sleep(2000);
+			Assert.Empty(Application.OpenForms);
 		}
 
 		[Fact]

@@ -48,10 +48,15 @@ namespace MitaZaCF.Desktop.Communication
                 Thread thd = new Thread(new ThreadStart(showTransferWindow));
                 thd.Start();
 
-                rapi.CopyFileFromDevice(LocalFileName, CEFileName, OverWrite);
-
-                // The progress window is only ended here, after the copy call returns.
-                thd.Abort();
+                try
+                {
+                    rapi.CopyFileFromDevice(LocalFileName, CEFileName, OverWrite);
+                }
+                finally
+                {
+                    // The progress window is ended here, after the copy call returns or throws.
+                    thd.Abort();
+                }
                 rapi.Disconnect();
             }
 
@@ -97,9 +102,14 @@ namespace MitaZaCF.Desktop.Communication
                 Thread thd = new Thread(new ThreadStart(showTransferWindow));
                 thd.Start();
 
-                rapi.CopyFileToDevice(LocalFileName, CEFileName, OverWrite);
-
-                thd.Abort();
+                try
+                {
+                    rapi.CopyFileToDevice(LocalFileName, CEFileName, OverWrite);
+                }
+                finally
+                {
+                    thd.Abort();
+                }
                 rapi.Disconnect();
             }
             return true;
@@ -136,7 +146,15 @@ namespace MitaZaCF.Desktop.Communication
                 string localPath = System.IO.Path.GetTempFileName();
                 // GetTempFileName has already created the file, so the copy must be allowed to
                 // overwrite it.
-                rapi.CopyFileFromDevice(localPath, CEFileName, true);
+                try
+                {
+                    rapi.CopyFileFromDevice(localPath, CEFileName, true);
+                }
+                catch
+                {
+                    System.IO.File.Delete(localPath);
+                    throw;
+                }
 
                 // read version from disk
                 TextReader tr = new StreamReader(localPath);
