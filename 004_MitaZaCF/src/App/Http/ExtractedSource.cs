@@ -150,11 +150,11 @@ protected internal virtual void OnInit(System.EventArgs e) {
 // and the call cannot cause a null invocation.
 System.EventHandler handler = init; if ((object)handler == null) {
 return;}
-handler(this, (System.EventArgs)null); }
+handler(this, e); }
 protected internal virtual void OnLoad(System.EventArgs e) {
 System.EventHandler handler = load; if ((object)handler == null) {
 return;}
-handler(this, (System.EventArgs)null); }
+handler(this, e); }
 public virtual string ID {
 get {
 return id;
