@@ -15,7 +15,7 @@ namespace App.Http
         /// Gives the configured handler whose verb and path match, else the handler of the file the
         /// path names (a folder: its first existing default document), or null when there is none.
         /// </summary>
-        internal static IHttpHandler ql(HttpWorkerRequest wr)
+        internal static IHttpHandler GetHandler(HttpWorkerRequest wr)
         {
             ServerConfig config = ServerConfig.GetConfig();
             string path = wr.GetUriPath();
@@ -28,7 +28,7 @@ namespace App.Http
                 }
             }
 
-            string root = wr.__n4bf5122f344554c53bde2ebb();
+            string root = wr.GetAppPathTranslated();
             foreach (VirtualDirectoryMapping directory in config.VirtualDirectories ?? new VirtualDirectoryList())
             {
                 if ((path + "/").StartsWith(directory.VirtualPath + "/", StringComparison.OrdinalIgnoreCase))

@@ -8,7 +8,7 @@ namespace MitaZaCF.Web
 		[System.ThreadStatic]
 		private static HttpContext _current;
 
-		internal readonly HttpWorkerRequest atf;
+		internal readonly HttpWorkerRequest WorkerRequest;
 
 		/// <summary>
 		/// Creates the context of a worker request.
@@ -17,7 +17,7 @@ namespace MitaZaCF.Web
 		/// <param name="makeCurrent">true to make it the <see cref="Current"/> context of this thread.</param>
 		public HttpContext(HttpWorkerRequest wr, bool makeCurrent)
 		{
-			atf = wr;
+			WorkerRequest = wr;
 			Request = new HttpRequest(wr);
 			Response = new HttpResponse(wr);
 			if (makeCurrent)

@@ -57,7 +57,7 @@ namespace MitaZaCF.Web
                 }
             }
 
-			IHttpHandler handler = HandlerFactory.ql(wr);
+			IHttpHandler handler = HandlerFactory.GetHandler(wr);
            
 			if (handler == null)
 			{
@@ -70,7 +70,7 @@ namespace MitaZaCF.Web
             {
 				handler.ProcessRequest(context);
 				// Reached only when the handler returns without throwing.
-				FinishRequest(context.atf, context, null);
+				FinishRequest(context.WorkerRequest, context, null);
 			}		
             catch (Exception ex)
             {

@@ -10,7 +10,7 @@ namespace MitaZaCF.Web
 		/// <summary>
 		/// Gets the physical folder the request paths are relative to (the document root).
 		/// </summary>
-		public abstract string __n4bf5122f344554c53bde2ebb();
+		public abstract string GetAppPathTranslated();
 
 		/// <summary>
 		/// Gets the HTTP method of the request, such as GET or POST.

@@ -209,7 +209,7 @@ namespace MitaZaCF.Web
 			// see if it's cached
 			if (_ts.ContainsKey(typeKey)) return _ts[typeKey];
 
-			string codeFile = Path.Combine(HttpContext.Current.atf.__n4bf5122f344554c53bde2ebb(), BinPaths.BinFolderName);
+			string codeFile = Path.Combine(HttpContext.Current.WorkerRequest.GetAppPathTranslated(), BinPaths.BinFolderName);
 			codeFile = Path.Combine(codeFile, assemblyName);
 			codeFile = Path.GetFullPath(codeFile);
 

@@ -56,7 +56,7 @@ namespace MitaZaCF.Web.Server
             return line.ToString();
         }
 
-        public override string __n4bf5122f344554c53bde2ebb()
+        public override string GetAppPathTranslated()
         {
             return ServerConfig.GetConfig().DocumentRoot;
         }
