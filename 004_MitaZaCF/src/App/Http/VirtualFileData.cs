@@ -1,11 +1,11 @@
 namespace App.Http
 {
     /// <summary>
-    /// Name (atm) and virtual path (ati) of a virtual file or directory
+    /// Name and virtual path of a virtual file or directory
     /// </summary>
     internal sealed class VirtualFileData
     {
-        internal string atm;
-        internal string ati;
+        internal string name;
+        internal string virtualPath;
     }
 }

@@ -22,7 +22,7 @@ namespace MitaZaCF.Web.Hosting
 		/// </summary>
 		public virtual string Name
 		{
-			get { return fileData.atm; }
+			get { return fileData.name; }
 		}
 
 		#endregion
@@ -34,7 +34,7 @@ namespace MitaZaCF.Web.Hosting
 		/// </summary>
 		public string VirtualPath
 		{
-			get { return fileData.ati; }
+			get { return fileData.virtualPath; }
 		}
 
 		#endregion
