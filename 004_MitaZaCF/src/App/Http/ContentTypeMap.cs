@@ -18,7 +18,7 @@ namespace App.Http
         /// Gives the content type of a lower-case extension such as ".htm"; application/octet-stream
         /// for an unknown or empty one.
         /// </summary>
-        internal static string aji(string extension)
+        internal static string GetContentType(string extension)
         {
             string type;
             return types.TryGetValue(extension, out type) ? type : "application/octet-stream";

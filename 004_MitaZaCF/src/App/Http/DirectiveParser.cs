@@ -17,7 +17,7 @@ namespace App.Http
         /// <summary>
         /// Makes a parser.
         /// </summary>
-        internal static DirectiveParser hk()
+        internal static DirectiveParser Create()
         {
             return new DirectiveParser();
         }
@@ -26,7 +26,7 @@ namespace App.Http
         /// Reads the Page directive into info and the DOCTYPE (with the line end after it) into dtd,
         /// and returns the content without them and without any other directive.
         /// </summary>
-        internal string hk(string content, out string dtd, out CodeBehindInfo info)
+        internal string ParseDirectives(string content, out string dtd, out CodeBehindInfo info)
         {
             info = new CodeBehindInfo();
             string page = Regex.Match(content, @"<%@\s*Page\s(.*?)%>", RegexOptions.Singleline).Groups[1].Value;
@@ -54,9 +54,9 @@ namespace App.Http
         /// Parses content as XML (the asp prefix needs no declaration) and makes each element marked
         /// runat="server" a control of page.Controls: the WebControls class of the element's name, with
         /// its attributes as parameters and its text as Content. Returns the content with each such
-        /// element replaced by a comment holding its control's index, which Page.aeg() renders.
+        /// element replaced by a comment holding its control's index, which Page.RenderPage() renders.
         /// </summary>
-        internal string hk(Page page, string content)
+        internal string ParseControls(Page page, string content)
         {
             XmlNamespaceManager namespaces = new XmlNamespaceManager(new NameTable());
             namespaces.AddNamespace("asp", "asp");

@@ -52,9 +52,9 @@ namespace App.Http
             string extension = Path.GetExtension(file).ToLowerInvariant();
             if (extension == ".aspx")
             {
-                return new PageHandler(file, ContentTypeMap.aji(extension));
+                return new PageHandler(file, ContentTypeMap.GetContentType(extension));
             }
-            return new StaticFileHandler(file, ContentTypeMap.aji(extension));
+            return new StaticFileHandler(file, ContentTypeMap.GetContentType(extension));
         }
     }
 }

@@ -9,7 +9,7 @@ namespace MitaZaCF.Web
 			/// <summary>
 			/// Calls the target page's Page_Load with the sender and arguments of its Load event.
 			/// </summary>
-			public void ard(object sender, EventArgs e)
+			public void InvokePageLoad(object sender, EventArgs e)
 			{
 				LoadMethod.Invoke(Target, new object[] { sender, e });
 			}

@@ -57,7 +57,7 @@ namespace MitaZaCF.Web
 		{
 			_response = context.Response;
 
-			_response.ContentType = ContentTypeMap.aji(ResourceTable.db(2828));
+			_response.ContentType = ContentTypeMap.GetContentType(ResourceTable.db(2828));
 			ProcessFile();
 			_response.Flush();
 		}
@@ -66,7 +66,7 @@ namespace MitaZaCF.Web
 		{
 			// The same parser instance strips directives from the raw text first and later builds
 			// the page content, so both calls share it.
-			DirectiveParser directiveParser = DirectiveParser.hk();
+			DirectiveParser directiveParser = DirectiveParser.Create();
 			CodeBehindInfo info;
 			string contentDTD;
 			
@@ -88,7 +88,7 @@ namespace MitaZaCF.Web
 
 			// Directives are removed here and returned through info and contentDTD; info supplies
 			// the assembly and type used below.
-			content = directiveParser.hk(content, out contentDTD, out info);
+			content = directiveParser.ParseDirectives(content, out contentDTD, out info);
 
 			content = content.Trim();
 
@@ -114,14 +114,14 @@ namespace MitaZaCF.Web
 			{
 				// Builds the page content with the page as target; XML parse errors surface to the
 				// caller as an HttpException rather than an XmlException.
-				realContent = directiveParser.hk(p, content);
+				realContent = directiveParser.ParseControls(p, content);
 			}
 			catch (XmlException ex)
 			{
 				throw new HttpException(HttpErrorCode.ExUnknown, ex.Message);
 			}
 
-			p.aei(EventArgs.Empty);
+			p.OnPreInit(EventArgs.Empty);
 
 			p.Content = realContent;
 
@@ -142,9 +142,9 @@ namespace MitaZaCF.Web
 			// Process the Init event
 			p.OnInit(EventArgs.Empty);
 
-			p.aej(EventArgs.Empty);
+			p.OnInitComplete(EventArgs.Empty);
 
-			p.aeg(EventArgs.Empty);
+			p.OnPreLoad(EventArgs.Empty);
 
 			// and the event handler is attached...but only for the "actually" declared object 
 			if (info.AutoEventWireup)
@@ -160,14 +160,14 @@ namespace MitaZaCF.Web
 			// If we've processed it before, raise the PostBack events
 			if (p.IsPostBack)
 			{
-				p.__n4bf5122f344554c53bde2ebb(handler, arg);
+				p.RaisePostBackEvent(handler, arg);
             }
 			// Process the PreRender event
-			p.aeh(EventArgs.Empty);
+			p.OnLoadComplete(EventArgs.Empty);
 
 			p.OnPreRender(EventArgs.Empty);
 
-			p.aek(EventArgs.Empty);
+			p.OnPreRenderComplete(EventArgs.Empty);
 
 			// Don't even bother to render itself if we've execeuted a redirect
 			if(!p.Response.IsRequestBeingRedirected)
@@ -287,7 +287,7 @@ namespace MitaZaCF.Web
             {
                 return;
             }
-            binding.Target.Load += new EventHandler(binding.ard);
+            binding.Target.Load += new EventHandler(binding.InvokePageLoad);
 		}
 
 		private sealed partial class LoadEventBinding
@@ -298,7 +298,7 @@ namespace MitaZaCF.Web
 
 		private void RenderControl(MitaZaCF.Web.UI.Page page)
 		{
-            page.aeg();
+            page.RenderPage();
 		}
 	}
 }

@@ -50,27 +50,42 @@ namespace MitaZaCF.Web.UI
 
         internal string Content { get; set; }
 
-        internal void aei(EventArgs e)
+        /// <summary>
+        /// Raises the PreInit event.
+        /// </summary>
+        internal void OnPreInit(EventArgs e)
         {
             PreInit?.Invoke(this, e);
         }
 
-        internal void aej(EventArgs e)
+        /// <summary>
+        /// Raises the InitComplete event.
+        /// </summary>
+        internal void OnInitComplete(EventArgs e)
         {
             InitComplete?.Invoke(this, e);
         }
 
-        internal void aeg(EventArgs e)
+        /// <summary>
+        /// Raises the PreLoad event.
+        /// </summary>
+        internal void OnPreLoad(EventArgs e)
         {
             PreLoad?.Invoke(this, e);
         }
 
-        internal void aeh(EventArgs e)
+        /// <summary>
+        /// Raises the LoadComplete event.
+        /// </summary>
+        internal void OnLoadComplete(EventArgs e)
         {
             LoadComplete?.Invoke(this, e);
         }
 
-        internal void aek(EventArgs e)
+        /// <summary>
+        /// Raises the PreRenderComplete event.
+        /// </summary>
+        internal void OnPreRenderComplete(EventArgs e)
         {
             PreRenderComplete?.Invoke(this, e);
         }
@@ -83,7 +98,10 @@ namespace MitaZaCF.Web.UI
             PreRender?.Invoke(this, e);
         }
 
-        internal void __n4bf5122f344554c53bde2ebb(IPostBackEventHandler handler, string arg)
+        /// <summary>
+        /// Raises the postback event of the control that posted the page, if any.
+        /// </summary>
+        internal void RaisePostBackEvent(IPostBackEventHandler handler, string arg)
         {
             if (handler != null)
             {
@@ -95,7 +113,7 @@ namespace MitaZaCF.Web.UI
         /// Writes the DTD, then Content with the mark of each control (the comment holding its index,
         /// left by DirectiveParser) replaced by the control's markup, or by nothing when it is hidden.
         /// </summary>
-        internal void aeg()
+        internal void RenderPage()
         {
             string content = Content;
             XmlWriterSettings settings = new XmlWriterSettings { OmitXmlDeclaration = true, ConformanceLevel = ConformanceLevel.Fragment };
