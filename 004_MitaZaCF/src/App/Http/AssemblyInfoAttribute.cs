@@ -1,0 +1,6 @@
+namespace App.Http {
+internal class AssemblyInfoAttribute : System.Attribute {
+public AssemblyInfoAttribute(string str) {
+}
+}
+}

@@ -1,0 +1,6 @@
+namespace App.Http {
+internal sealed partial class PageFilterStub : MitaZaCF.Web.UI.PageParserFilter {
+public PageFilterStub() {
+}
+}
+}
