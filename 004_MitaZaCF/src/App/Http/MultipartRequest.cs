@@ -49,7 +49,7 @@ internal System.Collections.Specialized.NameValueCollection FormFields {
 get {
 // Form fields are parsed on first use and cached. A body that is never read as a form costs
 // nothing.
-if ((object)formFields == null) {
+if (formFields == null) {
 formFields = ParseFormFields(); }
 return formFields; }}
 internal int BodyOffset {
@@ -144,7 +144,7 @@ public void Dispose() {
 // Cleanup must not throw from Dispose. Close and delete errors are ignored, which can leave the
 // file on disk.
 try {
-if ((object)stream != null) {
+if (stream != null) {
 stream.Close(); }
 if (System.IO.File.Exists(filePath)) {
 System.IO.File.Delete(filePath); }}

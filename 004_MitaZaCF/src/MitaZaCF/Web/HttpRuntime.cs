@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using MitaZaCF.Web.Logging;
 using App.Http;
 
@@ -78,7 +77,6 @@ namespace MitaZaCF.Web
                 {
                     p.LogPadarnError(string.Format("HttpHandler processing failed: {0}: {1}", ex.GetType().Name, ex.Message), null);
                 }
-				bool rethrow = Debugger.IsAttached;
             }
 
         }

@@ -98,8 +98,7 @@ namespace MitaZaCF.Web
 
 			if (t == null)
 			{
-				throw new TypeLoadException(string.Format(""
-					+ "Could not load type {0}.{1}",
+				throw new TypeLoadException(string.Format("Could not load type {0}.{1}",
 					info.CodeBehindAssemblyName,
 					info.CodeBehindTypeName));
 			}
@@ -127,7 +126,7 @@ namespace MitaZaCF.Web
 
 			// A request counts as a postback only when the form carries the view-state field, so a
 			// plain GET is never a postback.
-			p.IsPostBack = p.Request.Form[StaticStrings.FORMVIEWSTATE] == null ? false : true;
+			p.IsPostBack = p.Request.Form[StaticStrings.FORMVIEWSTATE] != null;
 
 			IPostBackEventHandler handler = null;
 			string arg = null;
@@ -269,8 +268,7 @@ namespace MitaZaCF.Web
 
 		private MitaZaCF.Web.UI.Page CreatePageFromType(Type t)
 		{
-            MitaZaCF.Web.UI.Page p = (MitaZaCF.Web.UI.Page)Activator.CreateInstance(t);
-			return p;
+			return (MitaZaCF.Web.UI.Page)Activator.CreateInstance(t);
 		}
 
 		private void RecursivelyAttachEventHandlers(MitaZaCF.Web.UI.Page page)

@@ -3,32 +3,32 @@ public partial class Control : System.IDisposable {
 public Control() {
 Controls = new ControlCollection();
 Visible = App.Http.EmbeddedResourceCache.ReadInt(476) != 0;
-if ((object)load != null) {
-load.Invoke((object)this, System.EventArgs.Empty);}}
+if (load != null) {
+load.Invoke(this, System.EventArgs.Empty);}}
 public event System.EventHandler Load {
 // Synchronized accessors serialize subscribe and unsubscribe on this instance, so concurrent
 // Combine/Remove calls do not lose handlers.
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 add {
-load = (System.EventHandler)System.Delegate.Combine((System.Delegate)load, (System.Delegate)value);}
+load = (System.EventHandler)System.Delegate.Combine(load, value);}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 remove {
-load = (System.EventHandler)System.Delegate.Remove((System.Delegate)load, (System.Delegate)value);}}
+load = (System.EventHandler)System.Delegate.Remove(load, value);}}
 public event System.EventHandler Init {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 add {
-init = (System.EventHandler)System.Delegate.Combine((System.Delegate)init, (System.Delegate)value);}
+init = (System.EventHandler)System.Delegate.Combine(init, value);}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 remove {
-init = (System.EventHandler)System.Delegate.Remove((System.Delegate)init, (System.Delegate)value);}}
+init = (System.EventHandler)System.Delegate.Remove(init, value);}}
 protected internal virtual void OnInit(System.EventArgs e) {
 // The handler is copied to a local first, so an unsubscribe on another thread between the check
 // and the call cannot cause a null invocation.
-System.EventHandler handler = init; if ((object)handler == null) {
+System.EventHandler handler = init; if (handler == null) {
 return;}
 handler(this, e); }
 protected internal virtual void OnLoad(System.EventArgs e) {
-System.EventHandler handler = load; if ((object)handler == null) {
+System.EventHandler handler = load; if (handler == null) {
 return;}
 handler(this, e); }
 public virtual string ID {

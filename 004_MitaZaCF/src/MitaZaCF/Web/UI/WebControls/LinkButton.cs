@@ -5,10 +5,10 @@ public LinkButton() {
 public event System.EventHandler Click {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 add {
-click = (System.EventHandler)System.Delegate.Combine((System.Delegate)click, (System.Delegate)value);}
+click = (System.EventHandler)System.Delegate.Combine(click, value);}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 remove {
-click = (System.EventHandler)System.Delegate.Remove((System.Delegate)click, (System.Delegate)value);}}
+click = (System.EventHandler)System.Delegate.Remove(click, value);}}
 public string Text {
 get {
 return text;
@@ -18,7 +18,7 @@ text = value;
 }
 }
 protected virtual void OnClick(System.EventArgs e) {
-System.EventHandler handler = click; if ((object)handler == null) {
+System.EventHandler handler = click; if (handler == null) {
 return;}
 handler(this, e); }
 protected internal override void Render(System.Xml.XmlWriter writer) {
