@@ -7,7 +7,7 @@ using Microsoft.Win32;
 namespace MitaZaCF.Desktop.Communication
 {
     /// <summary>
-    /// Summary description for ITreeDevTools.
+    /// Copies files between the desktop and a Windows CE device, and reads versions and the device name.
     /// </summary>
     static public class ITreeDevTools
     {
