@@ -49,31 +49,31 @@ namespace MitaZaCF.Net
       try
       {
         if (System.IO.File.Exists(ProntoUserDirectory + @"\ProntoMitaZaCFLog_Low.xml"))
-          m_ProntoLogLevelBits += 1;
+          m_ProntoLogLevelBits += (int)LogLevelBits.Low;
       }
       catch { }
       try
       {
         if (System.IO.File.Exists(ProntoUserDirectory + @"\ProntoMitaZaCFLog_Medium.xml"))
-          m_ProntoLogLevelBits += 2;
+          m_ProntoLogLevelBits += (int)LogLevelBits.Medium;
       }
       catch { }
       try
       {
         if (System.IO.File.Exists(ProntoUserDirectory + @"\ProntoMitaZaCFLog_High.xml"))
-          m_ProntoLogLevelBits += 4;
+          m_ProntoLogLevelBits += (int)LogLevelBits.High;
       }
       catch { }
       try
       {
         if (System.IO.File.Exists(ProntoUserDirectory + @"\ProntoMitaZaCFLog_Wifi.xml"))
-          m_ProntoLogLevelBits += 8;
+          m_ProntoLogLevelBits += (int)LogLevelBits.Wifi;
       }
       catch { }
       try
       {
         if (System.IO.File.Exists(ProntoUserDirectory + @"\ProntoMitaZaCFLog_Max.xml"))
-          m_ProntoLogLevelBits += 1024;
+          m_ProntoLogLevelBits += (int)LogLevelBits.Max;
       }
       catch { }
       if (m_ProntoLogLevelBits != 0)
