@@ -19,7 +19,7 @@ namespace MitaZaCF.MTConnect
 			: base(ns, element)
 		{
 			this.ConditionType = element.Name.LocalName;
-			Value = ConditionType.ToString();
+			Value = ConditionType;
 
 			var t = element.Attribute("type");
 			if(t != null)
