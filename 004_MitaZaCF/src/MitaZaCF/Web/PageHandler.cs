@@ -21,8 +21,8 @@ namespace MitaZaCF.Web
 		private const string INHERITS = "Inherits";
 		private const string AUTOEVENTWIREUP = "AutoEventWireup";
 		private const string PAGE = "Page";
-		private static Dictionary<string, Type> _ts = new Dictionary<string, Type>();
-		private static Dictionary<Type, MitaZaCF.Web.UI.Page> _pc = new Dictionary<Type, MitaZaCF.Web.UI.Page>();
+		private static Dictionary<string, Type> _typeCache = new Dictionary<string, Type>();
+		private static Dictionary<Type, MitaZaCF.Web.UI.Page> _pageCache = new Dictionary<Type, MitaZaCF.Web.UI.Page>();
 
 		private readonly string _fullpath;
 		private string _mimeType;
@@ -206,7 +206,7 @@ namespace MitaZaCF.Web
 			string typeKey = string.Format("{0}.{1}", assemblyName, className);
 
 			// see if it's cached
-			if (_ts.ContainsKey(typeKey)) return _ts[typeKey];
+			if (_typeCache.ContainsKey(typeKey)) return _typeCache[typeKey];
 
 			string codeFile = Path.Combine(HttpContext.Current.WorkerRequest.GetAppPathTranslated(), BinPaths.BinFolderName);
 			codeFile = Path.Combine(codeFile, assemblyName);
@@ -260,7 +260,7 @@ namespace MitaZaCF.Web
 			if (t != null)
 			{
 				// Checked again before adding, so a key already present does not make Add throw.
-				if (!_ts.ContainsKey(typeKey)) _ts.Add(typeKey, t);
+				if (!_typeCache.ContainsKey(typeKey)) _typeCache.Add(typeKey, t);
 			}
 
 			return t;
